@@ -137,6 +137,7 @@ namespace ProjectScarab
 			mCamClosed = "No Closing Sequence Data Received\r\n";
 			mCamError = "";
 			mCamFix = "";
+			mLineCount = 0;
 
 			if (open.ShowDialog() == DialogResult.OK)
 			{
