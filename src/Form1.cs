@@ -50,17 +50,18 @@ namespace ProjectScarab
 				mLogSubKey.SetValue("DS_LOG_NUM", "0");
 			}
 
-			if (mLogSubKey.GetValue("API_LOG_LIVE", null).ToString() != "1" || mLogSubKey.GetValue("DS_LOG_LIVE", null).ToString() != "1")
+			if (mLogSubKey.GetValue("API_LOG_LIVE", null)?.ToString() != "1" || mLogSubKey.GetValue("DS_LOG_LIVE", null)?.ToString() != "1")
 			{
 				mLiveLogCheck.Checked = false;
 			}
 			else { mLiveLogCheck.Checked = true; };
 
-			if (mLogSubKey.GetValue("DS_LOG", null).ToString() != "1" || mLogSubKey.GetValue("API_LOG", null).ToString() != "1")
+			if (mLogSubKey.GetValue("DS_LOG", null)?.ToString() != "1" || mLogSubKey.GetValue("API_LOG", null)?.ToString() != "1")
 			{
 				mLogToFileCheck.Checked = false;
 			}
 			else { mLogToFileCheck.Checked = true; };
+			mLogSubKey.Close();
 
 		}
 
@@ -216,14 +217,14 @@ namespace ProjectScarab
 							{
 								string needle1 = "good:";
 								int idx1 = line.IndexOf(needle1);
-								string output1 = line.Substring(idx1 + 5, 5);
+								string output1 = line.Substring(idx1 + 5, Math.Min(5, line.Length - idx1 - 5));
 								mCamFrames = "Iris HD Displayed " + output1 + " Frames.\r\n";
 							}
 							else if (line.Contains("FrameCnt:"))
 							{
 								string needle2 = "FrameCnt:";
 								int idx2 = line.IndexOf(needle2);
-								string output2 = line.Substring(idx2 + 9, 9).Trim();
+								string output2 = line.Substring(idx2 + 9, Math.Min(9, line.Length - idx2 - 9)).Trim();
 								mCamFrames = "Iris HD Displayed " + output2 + " Frames.\r\n";
 							}
 

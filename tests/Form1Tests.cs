@@ -57,6 +57,7 @@ namespace ProjectScarab.Tests
 				Assert.False(((CheckBox)form.Controls["mLiveLogCheck"]).Checked);
 
 				// one of each pair on is not enough
+				key = Registry.CurrentUser.OpenSubKey(path, true);
 				key.SetValue("API_LOG", "1");
 				key.SetValue("DS_LOG_LIVE", "1");
 				using (Form1 half = new Form1())
@@ -65,6 +66,7 @@ namespace ProjectScarab.Tests
 					Assert.False(((CheckBox)half.Controls["mLiveLogCheck"]).Checked);
 				}
 
+				key = Registry.CurrentUser.OpenSubKey(path, true);
 				key.SetValue("DS_LOG", "1");
 				key.SetValue("API_LOG_LIVE", "1");
 				using (Form1 on = new Form1())
@@ -72,6 +74,11 @@ namespace ProjectScarab.Tests
 					Assert.True(((CheckBox)on.Controls["mLogToFileCheck"]).Checked);
 					Assert.True(((CheckBox)on.Controls["mLiveLogCheck"]).Checked);
 				}
+
+				// a value of a pair missing
+				Registry.CurrentUser.OpenSubKey(path, true).DeleteValue("API_LOG_LIVE");
+				using (Form1 missing = new Form1())
+					Assert.False(((CheckBox)missing.Controls["mLiveLogCheck"]).Checked);
 			}
 		}
 
@@ -87,7 +94,7 @@ namespace ProjectScarab.Tests
 				foreach (bool on in new[] { !check.Checked, check.Checked })
 				{
 					check.Checked = on;
-					RegistryKey key = Registry.CurrentUser.OpenSubKey(path);
+					RegistryKey key = Registry.CurrentUser.OpenSubKey(path, true);
 					Assert.Equal(on ? "1" : "0", key.GetValue(apiName));
 					Assert.Equal(on ? "1" : "0", key.GetValue(dsName));
 				}
@@ -113,8 +120,14 @@ namespace ProjectScarab.Tests
 				Assert.Null(Load(form, log));
 				Assert.Equal(summary, form.Controls["mOutputTextBox"].Text);
 
-				File.WriteAllText(log, "FrameCnt: 12");
-				Assert.StartsWith("Error: Could not read file.", Load(form, log));
+				// a frame count near the end of its line
+				File.WriteAllText(log, "good:  34\r\nFrameCnt: 12");
+				Assert.Null(Load(form, log));
+				Assert.Contains("Displayed 12 Frames.", form.Controls["mOutputTextBox"].Text);
+
+				// a log that another program holds open
+				using (new FileStream(log, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+					Assert.StartsWith("Error: Could not read file.", Load(form, log));
 
 				File.WriteAllText(log, "");
 				Assert.Null(Load(form, log));
