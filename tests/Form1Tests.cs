@@ -43,43 +43,39 @@ namespace ProjectScarab.Tests
 			return message;
 		}
 
+		// starts a form on the stored values and checks what its two check boxes show
+		static void StartShows(bool logToFile, bool live)
+		{
+			using (Form1 form = new Form1())
+			{
+				Assert.Equal(logToFile, ((CheckBox)form.Controls["mLogToFileCheck"]).Checked);
+				Assert.Equal(live, ((CheckBox)form.Controls["mLiveLogCheck"]).Checked);
+			}
+		}
+
 		[Fact]
 		public void StartWritesDefaultsAndShowsStoredValues()
 		{
 			string path = KeyPath();
 			Registry.CurrentUser.DeleteSubKeyTree(path);
-			using (Form1 form = new Form1())
-			{
-				RegistryKey key = Registry.CurrentUser.OpenSubKey(path, true);
-				Assert.Equal("API_LOG=0 API_LOG_LEVEL=255 API_LOG_LIVE=0 API_LOG_NUM=0 API_LOG_THRESH=10 DS_LOG=0 DS_LOG_LEVEL=255 DS_LOG_LIVE=0 DS_LOG_NUM=0 DS_LOG_THRESH=10",
-					string.Join(" ", key.GetValueNames().OrderBy(n => n).Select(n => n + "=" + key.GetValue(n))));
-				Assert.False(((CheckBox)form.Controls["mLogToFileCheck"]).Checked);
-				Assert.False(((CheckBox)form.Controls["mLiveLogCheck"]).Checked);
+			StartShows(false, false);
+			RegistryKey key = Registry.CurrentUser.OpenSubKey(path, true);
+			Assert.Equal("API_LOG=0 API_LOG_LEVEL=255 API_LOG_LIVE=0 API_LOG_NUM=0 API_LOG_THRESH=10 DS_LOG=0 DS_LOG_LEVEL=255 DS_LOG_LIVE=0 DS_LOG_NUM=0 DS_LOG_THRESH=10",
+				string.Join(" ", key.GetValueNames().OrderBy(n => n).Select(n => n + "=" + key.GetValue(n))));
 
-				// one of each pair on is not enough
-				key = Registry.CurrentUser.OpenSubKey(path, true);
-				key.SetValue("API_LOG", "1");
-				key.SetValue("DS_LOG_LIVE", "1");
-				using (Form1 half = new Form1())
-				{
-					Assert.False(((CheckBox)half.Controls["mLogToFileCheck"]).Checked);
-					Assert.False(((CheckBox)half.Controls["mLiveLogCheck"]).Checked);
-				}
+			// one of each pair on is not enough
+			key.SetValue("API_LOG", "1");
+			key.SetValue("DS_LOG_LIVE", "1");
+			StartShows(false, false);
 
-				key = Registry.CurrentUser.OpenSubKey(path, true);
-				key.SetValue("DS_LOG", "1");
-				key.SetValue("API_LOG_LIVE", "1");
-				using (Form1 on = new Form1())
-				{
-					Assert.True(((CheckBox)on.Controls["mLogToFileCheck"]).Checked);
-					Assert.True(((CheckBox)on.Controls["mLiveLogCheck"]).Checked);
-				}
+			key = Registry.CurrentUser.OpenSubKey(path, true);
+			key.SetValue("DS_LOG", "1");
+			key.SetValue("API_LOG_LIVE", "1");
+			StartShows(true, true);
 
-				// a value of a pair missing
-				Registry.CurrentUser.OpenSubKey(path, true).DeleteValue("API_LOG_LIVE");
-				using (Form1 missing = new Form1())
-					Assert.False(((CheckBox)missing.Controls["mLiveLogCheck"]).Checked);
-			}
+			// a value of a pair missing
+			Registry.CurrentUser.OpenSubKey(path, true).DeleteValue("API_LOG_LIVE");
+			StartShows(true, false);
 		}
 
 		[Theory]
